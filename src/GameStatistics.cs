@@ -123,6 +123,21 @@ public class GameStatistics
 	public bool resetJetPurchaseButton =false;
 	#endregion
 
+	// The states as GUIManager names them; Dead is the failed state that GameEndingManager reads.
+	public static class GameState
+	{
+		public const int GameMenu = -1;
+		public const int Running = (int)global::GameState.Running;
+		public const int Paused = (int)global::GameState.Paused;
+		public const int Dead = (int)global::GameState.Failed;
+		public const int DifficultyChoice = 5;
+	}
+
+	public static class language
+	{
+		public const int Russian = (int)GameLangauges.RU;
+	}
+
 	private GameStatistics()
 	{
 
@@ -622,6 +637,8 @@ public class GameStatistics
 
 	public void PurchaseStartupFunctions ()
 	{
+		IABAndroid.purchaseSucceededEvent = PurchaseSucceeded;
+		IABAndroid.purchaseFailedEvent = PurchaseFailed;
 		IABAndroid.init ( "key" );
 		IABAndroid.startCheckBillingAvailableRequest ();
 	}

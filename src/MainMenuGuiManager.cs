@@ -3931,7 +3931,7 @@ public class MainMenuGuiManager : MonoBehaviour
             // Exactly one day after the last login continues the streak. Each tier requires
             // cDaysPlayed and consecutive to match, so tier n is reached only through an unbroken
             // streak.
-            if (DateTime.Compare(lastLoginDate.AddDays(1), DateTime.Today) == 0)
+            else if (DateTime.Compare(lastLoginDate.AddDays(1), DateTime.Today) == 0)
             {
                 if (PlayerPrefs.GetInt("cDaysPlayed") == 1 && PlayerPrefs.GetInt("consecutive", 0) == 1)
                 {
