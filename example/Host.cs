@@ -207,30 +207,22 @@ public class Host
 			{
 				continue;
 			}
-			foreach (Camera camera in Components<Camera>(go))
+			Camera camera = go.GetComponent<Camera>();
+			GUITexture texture = go.GetComponent<GUITexture>();
+			GUIText text = go.GetComponent<GUIText>();
+			if (camera != null && camera.enabled)
 			{
 				Print("camera " + go.name);
 			}
-			foreach (GUITexture texture in Components<GUITexture>(go))
+			if (texture != null && texture.enabled)
 			{
 				Print("texture " + go.name + " " + (texture.texture == null ? "none" : texture.texture.name));
 			}
-			foreach (GUIText text in Components<GUIText>(go))
+			if (text != null && text.enabled)
 			{
 				Print("text " + go.name + ": " + text.text);
 			}
 		}
-	}
-
-	private static List<T> Components<T> (GameObject go) where T : Behaviour
-	{
-		List<T> found = new List<T>();
-		T component = go.GetComponent<T>();
-		if (component != null && component.enabled)
-		{
-			found.Add(component);
-		}
-		return found;
 	}
 
 	private void TakeLog ()

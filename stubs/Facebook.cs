@@ -18,11 +18,6 @@ public static class FB
 	private static bool loggedIn;
 	private static int posts;
 
-	public static bool IsInitialized
-	{
-		get { return initialized; }
-	}
-
 	public static bool IsLoggedIn
 	{
 		get { return loggedIn; }
