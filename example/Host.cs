@@ -189,7 +189,7 @@ public class Host
 		object[] args = new object[parameters.Length];
 		for (int i = 0; i < parameters.Length; i++)
 		{
-			args[i] = Convert.ChangeType(words[i + 2], parameters[i].ParameterType, CultureInfo.InvariantCulture);
+			args[i] = parameters[i].ParameterType.IsEnum ? Enum.Parse(parameters[i].ParameterType, words[i + 2]) : Convert.ChangeType(words[i + 2], parameters[i].ParameterType, CultureInfo.InvariantCulture);
 		}
 		object result = method.Invoke(stats, args);
 		if (result != null)
