@@ -40,7 +40,12 @@ public class Host
 			{
 				Command(words);
 			}
-			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is MissingMemberException)
+			catch (TargetInvocationException e)
+			{
+				Engine.exceptions.Add(e.InnerException.ToString());
+				Print("error: " + e.InnerException.Message);
+			}
+			catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is MissingMemberException || e is InvalidCastException)
 			{
 				Print("error: " + e.Message);
 			}
