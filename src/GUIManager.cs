@@ -817,6 +817,7 @@ public class GUIManager : MonoBehaviour {
 					scud.transform.Rotate(0.1f,0,0);
 					if (scudSpeed > 5.0f)
 					{
+						stats.missionFailMessage = "Mission Failed : Time's Up";
 						stats.gameState = GameStatistics.GameState.Dead;
 					}
 				}

@@ -218,9 +218,7 @@ public class GameEndingManager : MonoBehaviour {
 			{
 				//Destroy and Retry logic Comes Here
 				GameStatistics.DestroyInstance();
-				// The key path reloads by build index stats.level while the touch path reloads by
-				// scene name; both must point at the same scene.
-				Application.LoadLevel(stats.level);
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			
 			if(Moga_Input.touchCount>0)
@@ -734,6 +732,7 @@ public class GameEndingManager : MonoBehaviour {
 	private void MainMenuButtonPressed()
 	{
 		Debug.Log(stats.level+"       "+stats.isMissionStateConfirmed+"    "+stats.paused);
+		Time.timeScale = 1;
 		if(stats.level!=4 && stats.level!=10)
 		{
 			GameStatistics.DestroyInstance();
