@@ -87,9 +87,14 @@ namespace GooglePlayGames
 			Debug.Log("PlayGames leaderboards: " + string.Join(", ", lines));
 		}
 
+		/// <summary>
+		/// Signs the player out and forgets what was kept for them.
+		/// </summary>
 		public void SignOut ()
 		{
 			authenticated = false;
+			achievements.Clear();
+			bestScores.Clear();
 		}
 	}
 }
