@@ -60,8 +60,10 @@ public static partial class Scenes
 			Get<GUITexture>(name).transform.parent = closeGameMenu.transform;
 		}
 		Fill(menu);
+		// Start sizes every other element; the coin buttons keep their inspector size.
 		foreach (GUITexture coinButton in new GUITexture[] { menu.coin_Gun, menu.coin_Missile, menu.coin_Nuke, menu.coin_healthPack, menu.coin_healthBag, menu.coin_healthCarton, menu.coin_skin, menu.coin_jetPack })
 		{
+			coinButton.pixelInset = new Rect(0, 0, 120, 54);
 			Get<GUIText>(coinButton.name + "Price").transform.parent = coinButton.transform;
 		}
 		menu.mogaButton.enabled = false;
@@ -74,7 +76,7 @@ public static partial class Scenes
 			"camoflaugeButton", "stylizedButton", "skinsThumbnailBackground", "stock_original", "stock_Red", "stock_Green", "stock_Blue",
 			"camo_Desert", "camo_Forest", "camo_Sea", "camo_Snow", "style_Dark", "style_Death", "style_Scarlet", "purchaseButton",
 			"skinPrice", "gun_1", "gun_2", "gun_3", "missile_1", "missile_2", "missile_3", "statsScreen", "rightNextJet", "leftNextJet",
-			"purchaseButtonJets", "migPack", "flankerPack", "yesJet", "noJet", "jetNames", "zoomIn", "zoomOut" })
+			"purchaseButtonJets", "migPack", "flankerPack", "yesJet", "noJet", "jetNames", "zoomIn", "zoomOut", "coinsIcon", "numberOfCoins" })
 		{
 			Hidden(Get<GameObject>(name));
 		}

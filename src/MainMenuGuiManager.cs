@@ -3173,7 +3173,7 @@ public class MainMenuGuiManager : MonoBehaviour
         if (Moga_Input.GetKeyUp("t") || Moga_Input.GetKeyUp(KeyCode.Joystick1Button9))
         {
             // mogaSkinState has already moved past the family just opened: 0 means stock (ids 0 to
-            // 3), 1 means camouflage (4 to 7), and -1 or the reset value -2 means stylized (8 to
+            // 3), 1 means camouflage (4 to 7), and -1 (also the reset value) means stylized (8 to
             // 10). Example: in camouflage, 7 steps to 8 and wraps to 4.
             if (mogaHangarState == 2 && mogaMenuState == 2 && (mogaSkinState - 1 == -1))
             {
@@ -3348,7 +3348,7 @@ public class MainMenuGuiManager : MonoBehaviour
             // resetHangar does not touch.
             ChangeSkin();
             resetHangar();
-            mogaSkinState = -2;
+            mogaSkinState = -1;
             mogaSkinid = -1;
             // Closes and saves settings if they were opened from a controller.
             if (mogaHangarState == 0 && mogaMenuState == -2)
@@ -3357,6 +3357,7 @@ public class MainMenuGuiManager : MonoBehaviour
                 stats.SaveDataToFile();
                 guiGameObject.SetActive(false);
                 gameObject.GetComponent<MainMenuSettingsScript>().enabled = false;
+                mogaMenuState = -1;
             }
             backSoundSource.Play();
             back.gameObject.SetActive(false);
