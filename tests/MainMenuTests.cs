@@ -77,7 +77,7 @@ public class MainMenuTests
 			Assert.DoesNotContain("dailyRewardGuiTexture", output);
 			Assert.Contains("texture newGameButton", output);
 			Assert.Contains("texture hangarButton", output);
-			Assert.DoesNotContain("coinsIcon", output);
+			Assert.Contains("text numberOfCoins: : 10", output);
 			Assert.True(session.Stats.graphicsPopupShown);
 		}
 	}
