@@ -236,11 +236,6 @@ namespace UnityEngine
 			get { return gameObject.GetComponent<Renderer>(); }
 		}
 
-		public string tag
-		{
-			get { return gameObject.tag; }
-		}
-
 		public Component GetComponent (Type type)
 		{
 			return gameObject.GetComponent(type);
@@ -325,11 +320,6 @@ namespace UnityEngine
 		{
 			get { return parentTransform == null ? localEulerAngles : Wrap(parentTransform.eulerAngles + localEulerAngles); }
 			set { localEulerAngles = Wrap(parentTransform == null ? value : value - parentTransform.eulerAngles); }
-		}
-
-		public int childCount
-		{
-			get { return children.Count; }
 		}
 
 		public Transform GetChild (int index)
