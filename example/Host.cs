@@ -63,6 +63,11 @@ public class Host
 			Touch(TouchPhase.Began, point);
 			Touch(TouchPhase.Ended, point);
 			break;
+		case "touch":
+			Vector2 at = new Vector2(Number(words[1]) * Screen.width, Number(words[2]) * Screen.height);
+			Touch(TouchPhase.Began, at);
+			Touch(TouchPhase.Ended, at);
+			break;
 		case "hold":
 			Vector2 held = Locate(words[1]);
 			for (int i = 0; i < int.Parse(words[2]); i++)

@@ -76,7 +76,7 @@ public static partial class Scenes
 			"camoflaugeButton", "stylizedButton", "skinsThumbnailBackground", "stock_original", "stock_Red", "stock_Green", "stock_Blue",
 			"camo_Desert", "camo_Forest", "camo_Sea", "camo_Snow", "style_Dark", "style_Death", "style_Scarlet", "purchaseButton",
 			"skinPrice", "gun_1", "gun_2", "gun_3", "missile_1", "missile_2", "missile_3", "statsScreen", "rightNextJet", "leftNextJet",
-			"purchaseButtonJets", "migPack", "flankerPack", "yesJet", "noJet", "jetNames", "zoomIn", "zoomOut" })
+			"purchaseButtonJets", "migPack", "flankerPack", "yesJet", "noJet", "jetNames", "zoomIn", "zoomOut", "coinsIcon", "numberOfCoins" })
 		{
 			Hidden(Get<GameObject>(name));
 		}

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// While enabled and shake is above 0, moves camTransform randomly about its position at enable
-/// time by up to shakeAmount, counting shake down with time; at 0 it puts the camera back.
+/// time by up to shakeAmount, counting shake down with time; at 0, or when switched off, it puts the camera back.
 /// </summary>
 public class CameraShakeScript : MonoBehaviour
 {
@@ -16,6 +16,14 @@ public class CameraShakeScript : MonoBehaviour
 		if (camTransform != null)
 		{
 			originalPos = camTransform.localPosition;
+		}
+	}
+
+	void OnDisable ()
+	{
+		if (camTransform != null)
+		{
+			camTransform.localPosition = originalPos;
 		}
 	}
 

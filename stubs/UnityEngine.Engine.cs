@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (UnityEngine): its loop (scenes by build index, Awake, OnEnable, Start,
+// Stand-in for the Unity engine (UnityEngine): its loop (scenes by build index, Awake and the start-up
+// OnApplicationPause(false), OnEnable, Start,
 // Update, coroutines, LateUpdate and OnGUI each frame) and the engine services the scripts call
 // (Time, Screen, Application, PlayerPrefs, Debug, GUI sliders and toggles, WWW, movies and the
 // Android bridge). Not the engine: a plain replacement, run by a host such as example/.
@@ -326,6 +327,7 @@ namespace UnityEngine
 			{
 				script.awoken = true;
 				SendMessage(script, "Awake");
+				SendMessage(script, "OnApplicationPause", false);
 			}
 			if (script.enabled && script.gameObject.activeInHierarchy)
 			{

@@ -12,7 +12,6 @@ public class ExampleTests
 			Assert.Contains("texture hangarButton", screen);
 			Assert.Contains("texture instructionsButton", screen);
 			Assert.Contains("texture aboutUsButton", screen);
-			Assert.Contains("text numberOfCoins: : 10", screen);
 			Assert.DoesNotContain("texture graphicsPopup", screen);
 		}
 	}

@@ -48,6 +48,18 @@ public class MainMenuRuleTests
 		}
 	}
 
+	[Fact]
+	public void AReturnToTheMenuOnTheDayOfARewardGrantsNothing ()
+	{
+		using (Session session = new Session())
+		{
+			Assert.Contains("texture dailyRewardGuiTexture rewardsTexture0", session.Run("frames 1", "show"));
+			Assert.DoesNotContain("dailyRewardGuiTexture", session.Run("wait 4", "tap graphicsPopup", "load 0", "frames 1", "show"));
+			Assert.Contains("text numberOfCoins: : 10", session.Run("tap hangarButton", "show"));
+			Assert.Equal(1, PlayerPrefs.GetInt("cDaysPlayed"));
+		}
+	}
+
 	[Theory]
 	[InlineData("artilleryButton", "coin_Nuke", 500)]
 	[InlineData("artilleryButton", "coin_Missile", 400)]

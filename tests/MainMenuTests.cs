@@ -45,17 +45,6 @@ public class MainMenuTests
 		return Menu;
 	}
 
-	/// <summary>
-	/// A touch that ends at the viewport point, for the immediate-mode controls, then one frame more
-	/// so the menu sees the result.
-	/// </summary>
-	public static void TouchAt (float x, float y)
-	{
-		Moga_Input.FeedTouch(TouchPhase.Ended, new Vector2(x * Screen.width, y * Screen.height));
-		Engine.Frame(Host.Step);
-		Engine.Frame(Host.Step);
-	}
-
 	[Fact]
 	public void M01_FirstLaunchShowsPopupAndRewardThenTapAfterThreeSecondsClosesBoth ()
 	{
@@ -63,6 +52,7 @@ public class MainMenuTests
 		{
 			string output = session.Run("frames 1", "show");
 			Assert.Contains("log: PlayMovie Trailer.mp4", output);
+			Assert.Contains("log: Registered!!! APA91-", output);
 			Assert.Contains("texture graphicsPopup", output);
 			Assert.Contains("texture dailyRewardGuiTexture rewardsTexture0", output);
 			Assert.Equal(10, PlayerPrefs.GetInt("coins"));
@@ -77,8 +67,9 @@ public class MainMenuTests
 			Assert.DoesNotContain("dailyRewardGuiTexture", output);
 			Assert.Contains("texture newGameButton", output);
 			Assert.Contains("texture hangarButton", output);
-			Assert.Contains("text numberOfCoins: : 10", output);
+			Assert.DoesNotContain("numberOfCoins", output);
 			Assert.True(session.Stats.graphicsPopupShown);
+			Assert.Contains("text numberOfCoins: : 10", session.Run("tap hangarButton", "show"));
 		}
 	}
 
@@ -177,7 +168,7 @@ public class MainMenuTests
 			Assert.Equal(325f, pivotCamera.eulerAngles.x, 3);
 			session.Run("hold arrowDown 2");
 			Assert.Equal(327f, pivotCamera.eulerAngles.x, 3);
-			TouchAt(0.56f, 0.05f);
+			session.Run("touch 0.56 0.05");
 			Assert.Equal(180f, menu.JF_17.eulerAngles.y, 1);
 			session.Run("key Joystick1Button11");
 			Assert.Equal(40f, menu.hangarCam.fieldOfView);
@@ -312,12 +303,12 @@ public class MainMenuTests
 			Assert.Contains("texture mogaButton none", session.Run("tap settingsButton", "show"));
 			Assert.Contains("texture mogaButton mogaTextureOn", session.Run("tap mogaButton", "show"));
 			Assert.True(session.Stats.GetMogaStatus());
-			TouchAt(0.5f, 0.6f);
+			session.Run("touch 0.5 0.6", "frames 1");
 			Assert.False(session.Stats.isMusicOn);
 			Assert.Equal(0f, menu.musicFileSource.volume);
-			TouchAt(0.5f, 0.45f);
+			session.Run("touch 0.5 0.45");
 			Assert.False(session.Stats.isSoundFxOn);
-			TouchAt(0.5f, 0.6f);
+			session.Run("touch 0.5 0.6", "frames 1");
 			Assert.Equal(0.3f, menu.musicFileSource.volume);
 			session.Run("tap back");
 			Assert.False(menu.GetComponent<MainMenuSettingsScript>().enabled);
@@ -429,15 +420,13 @@ public class MainMenuTests
 	{
 		using (Session session = new Session())
 		{
-			Open(session, 0);
+			Assert.Contains("log: Registered!!! APA91-", Launch(session, 0, 1, 1, 0));
+			Assert.True(GCM.IsRegistered());
 			PlayerPrefs.SetInt("current_days", 0);
 			session.Run("pause");
 			Assert.Equal(DateTime.Today.Day, PlayerPrefs.GetInt("current_days"));
 			Assert.Equal(DateTime.Today.Month, PlayerPrefs.GetInt("current_month"));
-			string output = session.Run("resume");
-			Assert.Contains("log: Registered!!! APA91-", output);
-			Assert.Contains("log: GCM registration id APA91-", output);
-			Assert.True(GCM.IsRegistered());
+			Assert.Contains("log: GCM registration id APA91-", session.Run("resume"));
 		}
 	}
 }

@@ -268,9 +268,7 @@ public class MissionTests
 			session.Run("stats shakeCamera=True", "frames 2");
 			Assert.NotEqual(still, camera.position);
 			session.Run("stats shakeCamera=False", "frames 1");
-			Vector3 stopped = camera.position;
-			session.Run("frames 2");
-			Assert.Equal(stopped, camera.position);
+			Assert.Equal(still, camera.position);
 			Assert.False(O("Mission").GetComponent<CameraShakeScript>().enabled);
 		}
 	}
