@@ -167,10 +167,9 @@ public class GameEndingManager : MonoBehaviour {
 		// Runs every frame once count is set, so the text climbs from 0 towards score; it never
 		// counts down, so a lower score after a raise is not shown.
 		if(count && tempScore<score){
-			// Lerp by 0.1 then truncating to int moves the shown score a tenth of the remaining
-			// gap per frame; once that gap is under 10 the step truncates to zero, so the counter
-			// can stop just below the final score instead of reaching it.
-			tempScore=(int)(Mathf.Lerp((float)tempScore, score, 0.1f));
+			// Lerp by 0.1 moves the shown score a tenth of the remaining gap per frame; within 10
+			// of the score it takes the rest at once, so it ends at the rounded score posted.
+			tempScore=Mathf.RoundToInt(Mathf.Lerp((float)tempScore, score, tempScore < score - 10 ? 0.1f : 1f));
 			totalScore.text=""+tempScore;
 		}
 		
@@ -518,14 +517,14 @@ public class GameEndingManager : MonoBehaviour {
 		{
 			// Time trial score, for example 3 jets, 50% bullet accuracy, 40% missile accuracy,
 			// Damage 20, points 1000 and 600 seconds remaining gives 3000+5000+4000+51+1000+2400 =
-			// 15451; 1000/Damage is integer division and has no guard for zero Damage.
-			score = 1000*stats.numberOfJetsDestroyed +100*GetPercentage(stats.numberOfBulletHit, stats.numberOfBulletsFired)+100*GetPercentage(stats.numberOfMissilesHit_, stats.numberOfMissilesFired_)+((1000/stats.Damage) +1) + points+ ((840)-(((stats.minutesRemaining*60)+(stats.secondsRemaining))))*10;
+			// 15451; the damage counts as at least 1, so a flight without damage gives 1001.
+			score = 1000*stats.numberOfJetsDestroyed +100*GetPercentage(stats.numberOfBulletHit, stats.numberOfBulletsFired)+100*GetPercentage(stats.numberOfMissilesHit_, stats.numberOfMissilesFired_)+((1000/Mathf.Max(stats.Damage, 1)) +1) + points+ ((840)-(((stats.minutesRemaining*60)+(stats.secondsRemaining))))*10;
 		}
 		else if(stats.level == 13)
 		{
 			// Level 13 rewards time survived through Time.timeSinceLevelLoad rather than time
 			// remaining.
-			score = 1000*stats.numberOfJetsDestroyed +100*GetPercentage(stats.numberOfBulletHit, stats.numberOfBulletsFired)+100*GetPercentage(stats.numberOfMissilesHit_, stats.numberOfMissilesFired_)+((1000/stats.Damage) +1) + points+ Time.timeSinceLevelLoad*10;
+			score = 1000*stats.numberOfJetsDestroyed +100*GetPercentage(stats.numberOfBulletHit, stats.numberOfBulletsFired)+100*GetPercentage(stats.numberOfMissilesHit_, stats.numberOfMissilesFired_)+((1000/Mathf.Max(stats.Damage, 1)) +1) + points+ Time.timeSinceLevelLoad*10;
 		}else{
 			// Story levels subtract missiles fired and damage, so this total can go negative; the
 			// clamp below lifts it to zero.

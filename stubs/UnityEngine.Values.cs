@@ -258,6 +258,11 @@ namespace UnityEngine
 			return (int)Math.Round(f, MidpointRounding.ToEven);
 		}
 
+		public static float Max (float a, float b)
+		{
+			return a > b ? a : b;
+		}
+
 		public static float Clamp (float value, float min, float max)
 		{
 			return value < min ? min : (value > max ? max : value);

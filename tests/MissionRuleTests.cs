@@ -60,6 +60,8 @@ public class MissionRuleTests
 	[InlineData(2, 2000, 0, 0)]
 	[InlineData(11, 20, 16551, 166)]
 	[InlineData(12, 20, 16552, 166)]
+	[InlineData(11, 0, 17501, 175)]
+	[InlineData(12, 0, 17502, 175)]
 	public void EndingScoreAndCoinsOfAStoryLevelLevel0AndLevel13 (int index, int damage, int score, int coins)
 	{
 		using (Session session = new Session())
@@ -72,6 +74,7 @@ public class MissionRuleTests
 			session.Run("stats PlayerIsDead", "frames 2");
 			Assert.Equal(score, session.Stats.endingScore);
 			Assert.Equal(coins, PlayerPrefs.GetInt("coins"));
+			Assert.Contains("text totalScore: " + score + "\n", session.Run("wait 3", "show"));
 		}
 	}
 
