@@ -10,7 +10,7 @@ public static partial class Scenes
 	private static readonly Dictionary<int, int[]> levels = new Dictionary<int, int[]>
 	{
 		// level: primarySeconds, secondarySeconds, primary briefing, secondary briefing, primary targets, secondary targets, secondary stage
-		{ 0, new int[] { 780, 0, 8, 0, 1, 0, 0 } },
+		{ 0, new int[] { 840, 0, 8, 0, 1, 0, 0 } },
 		{ 1, new int[] { 240, 120, 10, 8, 5, 3, 1 } },
 		{ 2, new int[] { 240, 120, 10, 8, 4, 3, 1 } },
 		{ 3, new int[] { 300, 0, 10, 0, 6, 0, 0 } },

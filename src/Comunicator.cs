@@ -649,7 +649,7 @@ public class Comunicator : MonoBehaviour
 					{
 						stats.StoreUnlockedAchievementId((int)Achievement.AdvancedMissionComplete, Achievement.AdvancedMissionAchievement);
 					}
-					if(level == 1 || level == 2 || level == 4	|| level == 5 || level == 10 && !stats.GetAchievementState((int)Achievement.NoDamageWonAchievement))
+					if((level == 1 || level == 2 || level == 4	|| level == 5 || level == 10) && !stats.GetAchievementState((int)Achievement.NoDamageWonAchievement))
 					{
 						if(!stats.isDamaged)
 						{
@@ -761,7 +761,12 @@ public class Comunicator : MonoBehaviour
 		int tempSeconds = primarySeconds % 60;
 
 		minutes = tempMin - minutes;
-		seconds = 60 + (tempSeconds - seconds);
+		seconds = tempSeconds - seconds;
+		if(seconds < 0)
+		{
+			minutes = minutes - 1;
+			seconds = seconds + 60;
+		}
 
 		stats.minutesRemaining = minutes;
 		stats.secondsRemaining = seconds;

@@ -1192,9 +1192,9 @@ public class GUIManager : MonoBehaviour {
 		}
 		catch
 		{
-			// An unknown or unparsable device language is reported as Russian, which selects index
-			// 10 of CalibrationLanguages. Any failure during the parse is swallowed.
-			outLang = SystemLanguage.Russian;
+			// An unknown or unparsable device language is reported as English, the calibration
+			// text's default. Any failure during the parse is swallowed.
+			outLang = SystemLanguage.English;
 		}
 		
 		return outLang;

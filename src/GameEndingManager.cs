@@ -164,9 +164,9 @@ public class GameEndingManager : MonoBehaviour {
 			}
 		}
 		
-		// Runs every frame once count is set, so the text climbs from 0 towards score; it never
-		// counts down, so a lower score after a raise is not shown.
-		if(count && tempScore<score){
+		// Runs every frame once count is set, so the text climbs from 0 towards score (a zero score
+		// shows 0); it never counts down, so a lower score after a raise is not shown.
+		if(count && tempScore<=score){
 			// Lerp by 0.1 moves the shown score a tenth of the remaining gap per frame; within 10
 			// of the score it takes the rest at once, so it ends at the rounded score posted.
 			tempScore=Mathf.RoundToInt(Mathf.Lerp((float)tempScore, score, tempScore < score - 10 ? 0.1f : 1f));
@@ -596,7 +596,8 @@ public class GameEndingManager : MonoBehaviour {
 	
 	void OnGUI()
 	{
-		if((stats.gameState)==3 && (stats.level==4 || stats.level==10 ))
+		// 20 marks the comic as finished: from then on no stick, tap, button or key turns a page.
+		if((stats.gameState)==3 && (stats.level==4 || stats.level==10 ) && sliderValue!=20f)
 		{
 			if(Moga_Input.GetAxis("LookVertical")!=0)
 			{
@@ -620,9 +621,9 @@ public class GameEndingManager : MonoBehaviour {
 	
 			// At least one second must pass between page turns so a single tap cannot skip several
 			// pages.
-			if(Moga_Input.touchCount>0 && lastNextTime+1<Time.time)
+			if(lastNextTime+1<Time.time)
 			{
-				if((next.HitTest(Moga_Input.GetTouch(0).position) && Moga_Input.GetTouch(0).phase==TouchPhase.Ended) || Moga_Input.GetKeyUp(KeyCode.Joystick1Button14))
+				if((Moga_Input.touchCount>0 && next.HitTest(Moga_Input.GetTouch(0).position) && Moga_Input.GetTouch(0).phase==TouchPhase.Ended) || Moga_Input.GetKeyUp(KeyCode.Joystick1Button14))
 				{
 					if(stats.level==4)
 					{
@@ -645,7 +646,8 @@ public class GameEndingManager : MonoBehaviour {
 			}
 			if(Moga_Input.GetKeyUp("z") && lastNextTime+0.5f<Time.time)
 			{
-				nextId++;
+				// Level 10's single page closes at once, as its next button does.
+				nextId = stats.level==10 ? 4 : nextId+1;
 				lastNextTime = Time.time;
 				ChangeComicPage();
 			}
@@ -738,13 +740,13 @@ public class GameEndingManager : MonoBehaviour {
 			LogScreenToGoogle("MainMenuClicked on "+Application.loadedLevelName);
 			Application.LoadLevel("MainMenu");
 		}
-		else if(stats.level==4 && stats.isMissionStateConfirmed)
+		else if(stats.level==4 && !stats.isMissionStateConfirmed)
 		{
 			GameStatistics.DestroyInstance();
 			LogScreenToGoogle("MainMenuClicked on "+Application.loadedLevelName);
 			Application.LoadLevel("MainMenu");
 		}
-		else if(stats.level==10 && stats.isMissionStateConfirmed)
+		else if(stats.level==10 && !stats.isMissionStateConfirmed)
 		{
 			GameStatistics.DestroyInstance();
 			LogScreenToGoogle("MainMenuClicked on "+Application.loadedLevelName);

@@ -746,11 +746,11 @@ public class MainMenuGuiManager : MonoBehaviour
             }
             
         }
-         if(menuState == -250)
+        else if(menuState == -250)
         {
-            // The reward overlay closes on the first touch after 1 second and returns the menu to
-            // state 0.
-            if(Time.timeSinceLevelLoad > 1f && Moga_Input.touchCount > 0)
+            // The reward overlay closes on the first touch that begins after 1 second, not on the
+            // one that closed the popup, and returns the menu to state 0.
+            if(Time.timeSinceLevelLoad > 1f && Moga_Input.touchCount > 0 && Moga_Input.GetTouch(0).phase == TouchPhase.Began)
             {
                 menuState = 0;
                 rewardGuiTextures.gameObject.SetActive(false);
@@ -844,6 +844,8 @@ public class MainMenuGuiManager : MonoBehaviour
         // list it does not step back.
         if (Moga_Input.GetKeyUp(KeyCode.Escape))
         {
+            // Read before the back step below enables the main buttons again.
+            bool onMainScreen = newGameButton.enabled;
 
 
             if ((mogaMenuState == -1 && mogaMenuItemId == 4) || mogaMenuItemId == 5)
@@ -855,7 +857,7 @@ public class MainMenuGuiManager : MonoBehaviour
             }
             // The new game button is enabled only on the main screen, so back there opens the quit
             // dialog instead of navigating.
-            if (newGameButton.enabled)
+            if (onMainScreen)
             {
                 // Clearing the trailer flag makes Start play the trailer again on the next launch,
                 // as long as stats keeps the flag between runs.
@@ -3055,7 +3057,7 @@ public class MainMenuGuiManager : MonoBehaviour
                     PressAchievementButton();
                 }
             }
-            else if (mogaMenuState == 0)
+            else if (mogaMenuState == 0 && mogaLevelId != -1)
             {
                 LoadLevel(mogaLevelId);
             }

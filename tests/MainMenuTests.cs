@@ -46,7 +46,7 @@ public class MainMenuTests
 	}
 
 	[Fact]
-	public void M01_FirstLaunchShowsPopupAndRewardThenTapAfterThreeSecondsClosesBoth ()
+	public void M01_FirstLaunchShowsPopupAndRewardThenATapAfterThreeSecondsClosesThePopupAndTheNextTheReward ()
 	{
 		using (Session session = new Session())
 		{
@@ -64,6 +64,8 @@ public class MainMenuTests
 			Assert.Contains("texture graphicsPopup", session.Run("tap graphicsPopup", "show"));
 			output = session.Run("wait 3", "tap graphicsPopup", "show");
 			Assert.DoesNotContain("graphicsPopup", output);
+			Assert.Contains("texture dailyRewardGuiTexture rewardsTexture0", output);
+			output = session.Run("tap dailyRewardGuiTexture", "show");
 			Assert.DoesNotContain("dailyRewardGuiTexture", output);
 			Assert.Contains("texture newGameButton", output);
 			Assert.Contains("texture hangarButton", output);
@@ -369,8 +371,11 @@ public class MainMenuTests
 		{
 			Open(session, 0);
 			PlayerPrefs.SetInt("current_days", 0);
+			string output = session.Run("tap settingsButton", "key escape", "show");
+			Assert.Contains("texture newGameButton", output);
+			Assert.DoesNotContain("texture yes", output);
 			Assert.Contains("texture yes", session.Run("key escape", "show"));
-			string output = session.Run("tap no", "show");
+			output = session.Run("tap no", "show");
 			Assert.DoesNotContain("texture yes", output);
 			Assert.False(Engine.hasQuit);
 			session.Run("key escape", "tap yes");
@@ -409,7 +414,7 @@ public class MainMenuTests
 			Assert.Contains("texture newGameButton", session.Run("key o", "show"));
 			Assert.Equal("planeTexture0", menu.planeMaterial.GetTexture("_MainTex").name);
 
-			session.Run("key right", "key b", "key right", "key right");
+			session.Run("key right", "key b", "key b", "key right", "key right");
 			Assert.Equal(22.65f, menu.obj.position.x, 3);
 			Assert.Contains("scene Level1", session.Run("key b", "show"));
 		}

@@ -9,7 +9,7 @@ using static MissionTests;
 public class MissionRuleTests
 {
 	[Fact]
-	public void CountdownShowsMinutesAndSixtyPlusSecondsAndItsEndFailsALevelWithoutScud ()
+	public void CountdownShowsTheMinutesAndSecondsLeftAndItsEndFailsALevelWithoutScud ()
 	{
 		using (Session session = new Session())
 		{
@@ -18,8 +18,8 @@ public class MissionRuleTests
 
 			GameStatistics.DestroyInstance();
 			Fly(session, 3);
-			Assert.Contains("text topRightMessage: Time  -  5:60", Show(session));
-			Time.timeSinceLevelLoad = 358.95f;
+			Assert.Contains("text topRightMessage: Time  -  5:0", Show(session));
+			Time.timeSinceLevelLoad = 298.95f;
 			session.Run("frames 1");
 			Assert.Contains("text topRightMessage: Time  -  0:2", Show(session));
 			Assert.Equal(2, session.Stats.secondsRemaining);
@@ -38,7 +38,7 @@ public class MissionRuleTests
 		using (Session session = new Session())
 		{
 			Fly(session, 6);
-			Time.timeSinceLevelLoad = 294.99f;
+			Time.timeSinceLevelLoad = 234.99f;
 			session.Run("frames 2");
 			string shown = Show(session);
 			Assert.Contains("camera closeCam", shown);
@@ -58,6 +58,7 @@ public class MissionRuleTests
 	[Theory]
 	[InlineData(2, 20, 1948, 19)]
 	[InlineData(2, 2000, 0, 0)]
+	[InlineData(2, 994, 0, 0)]
 	[InlineData(11, 20, 16551, 166)]
 	[InlineData(12, 20, 16552, 166)]
 	[InlineData(11, 0, 17501, 175)]
@@ -143,16 +144,17 @@ public class MissionRuleTests
 	}
 
 	[Fact]
-	public void ComicPagesHoldNextAndPlayAgainUntilTheLastPageButLetMainMenuGo ()
+	public void ComicPagesHoldNextPlayAgainAndMainMenuUntilTheLastPage ()
 	{
 		using (Session session = new Session())
 		{
 			Fly(session, 4);
-			session.Run("stats NumberOfPrimaryTargetsDestroyed=4", "stats NumberOfSecondaryTargetsDestroyed=2", "frames 2", "key n", "key p", "wait 1");
+			session.Run("stats NumberOfPrimaryTargetsDestroyed=4", "stats NumberOfSecondaryTargetsDestroyed=2", "frames 2", "key n", "key p", "key m", "wait 1");
 			Assert.Contains("texture comicBook comicTexture_4_1", Show(session));
+			string[] turns = { "tap next", "key Joystick1Button14", "tap next" };
 			for (int page = 2; page <= 4; page++)
 			{
-				session.Run("tap next", "wait 1.1");
+				session.Run(turns[page - 2], "wait 1.1");
 				Assert.Contains("texture comicBook comicTexture_4_" + page, Show(session));
 			}
 			session.Run("tap next");
@@ -161,7 +163,7 @@ public class MissionRuleTests
 			Assert.Contains("scene Level5", Show(session));
 
 			Fly(session, 10);
-			session.Run("stats NumberOfPrimaryTargetsDestroyed=6", "stats NumberOfSecondaryTargetsDestroyed=6", "frames 2", "key p", "frames 1");
+			session.Run("stats NumberOfPrimaryTargetsDestroyed=6", "stats NumberOfSecondaryTargetsDestroyed=6", "frames 2", "key p", "key m", "frames 1");
 			Comunicator comic = Mission;
 			Assert.Contains("texture comicBook comicTexture_10", Show(session));
 			session.Run("tap next", "key n", "frames 1");
@@ -171,10 +173,6 @@ public class MissionRuleTests
 			Assert.Same(comic, Mission);
 			session.Run("key p", "frames 1");
 			Assert.NotSame(comic, Mission);
-
-			Fly(session, 4);
-			session.Run("stats NumberOfPrimaryTargetsDestroyed=4", "stats NumberOfSecondaryTargetsDestroyed=2", "frames 2", "key m", "frames 1");
-			Assert.Contains("scene MainMenu", Show(session));
 		}
 	}
 }

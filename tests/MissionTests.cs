@@ -63,7 +63,7 @@ public class MissionTests
 			string shown = Show(session);
 			Assert.Contains("camera closeCam", shown);
 			Assert.Contains("text topLeftMessage: Targets  :  0/6", shown);
-			Assert.Contains("text topRightMessage: Time  -  5:", shown);
+			Assert.Contains("text topRightMessage: Time  -  4:", shown);
 
 			session.Run("load 12", "frames 2", "key q", "frames 2");
 			Assert.True(O("formationJet0"));
@@ -223,7 +223,7 @@ public class MissionTests
 		using (Session session = new Session())
 		{
 			Fly(session, 1);
-			Time.timeSinceLevelLoad = 298.95f;
+			Time.timeSinceLevelLoad = 238.95f;
 			session.Run("frames 3");
 			Assert.Contains("camera endingCamScudLaunch", Show(session));
 			Assert.True(O("scudSmoke").activeSelf);
