@@ -218,13 +218,13 @@ public class Comunicator : MonoBehaviour
 
 		// These achievements unlock on entering the level, not on finishing it. Each is stored
 		// only if not already recorded.
-		if(!stats.GetAchievementState((int)Achievement.TutorialLevelComplete) && level == 1)
+		if(!stats.GetAchievementState(Achievement.TutorialLevelComplete) && level == 1)
 		{
-			stats.StoreUnlockedAchievementId((int)Achievement.TutorialLevelComplete, Achievement.TutorialAchievement);
+			stats.StoreUnlockedAchievementId(Achievement.TutorialLevelComplete, Achievement.TutorialAchievement);
 		}
-		if(!stats.GetAchievementState((int)Achievement.SecondLevelComplete) && level == 3)
+		if(!stats.GetAchievementState(Achievement.SecondLevelComplete) && level == 3)
 		{
-			stats.StoreUnlockedAchievementId((int)Achievement.SecondLevelComplete, Achievement.SecondLevelAchievement);
+			stats.StoreUnlockedAchievementId(Achievement.SecondLevelComplete, Achievement.SecondLevelAchievement);
 		}
 	}
 	void Update ()
@@ -641,19 +641,19 @@ public class Comunicator : MonoBehaviour
 						stats.PostAndStoreScoreToLeaderboard((int)Time.time);
 						confirm = true;
 					}
-					if(level == 1 && !stats.GetAchievementState((int)Achievement.BasicMissionComplete))
+					if(level == 1 && !stats.GetAchievementState(Achievement.BasicMissionComplete))
 					{
-						stats.StoreUnlockedAchievementId((int)Achievement.BasicMissionComplete,Achievement.Basicachievement);
+						stats.StoreUnlockedAchievementId(Achievement.BasicMissionComplete,Achievement.Basicachievement);
 					}
-					else if(level == 2 && !stats.GetAchievementState((int)Achievement.AdvancedMissionComplete))
+					else if(level == 2 && !stats.GetAchievementState(Achievement.AdvancedMissionComplete))
 					{
-						stats.StoreUnlockedAchievementId((int)Achievement.AdvancedMissionComplete, Achievement.AdvancedMissionAchievement);
+						stats.StoreUnlockedAchievementId(Achievement.AdvancedMissionComplete, Achievement.AdvancedMissionAchievement);
 					}
-					if((level == 1 || level == 2 || level == 4	|| level == 5 || level == 10) && !stats.GetAchievementState((int)Achievement.NoDamageWonAchievement))
+					if((level == 1 || level == 2 || level == 4	|| level == 5 || level == 10) && !stats.GetAchievementState(Achievement.NoDamageWonAchievement))
 					{
 						if(!stats.isDamaged)
 						{
-							stats.StoreUnlockedAchievementId((int)Achievement.NoDamageWonAchievement, Achievement.NoDamageAchievement);
+							stats.StoreUnlockedAchievementId(Achievement.NoDamageWonAchievement, Achievement.NoDamageAchievement);
 						}
 					}
 					// Progress is saved before time is frozen, so the result is stored even if the
@@ -682,9 +682,9 @@ public class Comunicator : MonoBehaviour
 					stats.PostAndStoreScoreToLeaderboard((int)Time.time);
 					confirm = true;
 				}
-				if(level == 3 && !stats.GetAchievementState((int)Achievement.AdvancedLevelComplete))
+				if(level == 3 && !stats.GetAchievementState(Achievement.AdvancedLevelComplete))
 				{
-					stats.StoreUnlockedAchievementId((int)Achievement.AdvancedLevelComplete, Achievement.AdvancedLevelAchievement);
+					stats.StoreUnlockedAchievementId(Achievement.AdvancedLevelComplete, Achievement.AdvancedLevelAchievement);
 				}
 				stats.SaveDataToFile();
 				Time.timeScale = 0.0f;

@@ -90,7 +90,7 @@ public class GUIManager : MonoBehaviour {
 		
 		// Pause stuff
 		pauseButton.pixelInset = new Rect(0,0,Screen.width/30,Screen.width/30);
-		pauseBackground.pixelInset = new Rect(0,0,Screen.width/1,Screen.height/1);
+		pauseBackground.pixelInset = new Rect(0,0,Screen.width,Screen.height);
 		resumeButton.pixelInset = new Rect(0,0,Screen.width/3.75f,Screen.width/7.5f);
 		
 		
@@ -100,9 +100,9 @@ public class GUIManager : MonoBehaviour {
 		firstPersonOn.pixelInset = new Rect(0,0,(int)(Screen.width/3.75f),(int)(Screen.width/3.75f));
 		
 		// Controls
-		joystickOn.pixelInset = new Rect(0,0,(int)(Screen.width/5),(int)(Screen.width/15f));
-		musicOn.pixelInset = new Rect(0,0,(int)(Screen.width/5),(int)(Screen.width/15f));
-		tiltOn.pixelInset = new Rect(0,0,(int)(Screen.width/7),(int)(Screen.width/18.4f));
+		joystickOn.pixelInset = new Rect(0,0,Screen.width/5,(int)(Screen.width/15f));
+		musicOn.pixelInset = new Rect(0,0,Screen.width/5,(int)(Screen.width/15f));
+		tiltOn.pixelInset = new Rect(0,0,Screen.width/7,(int)(Screen.width/18.4f));
 		soundFxOn.pixelInset = new Rect(0,0,(int)(Screen.width/4.13f),(int)(Screen.width/21.8f));
 		simulatorOn.pixelInset = new Rect(0,0,(int)(Screen.width/4.8f),(int)(Screen.width/17.142f));
 		
@@ -113,7 +113,7 @@ public class GUIManager : MonoBehaviour {
 		targetDestroyed.pixelInset = new Rect(0,0,Screen.width/3.75f,Screen.height/6.8817f);
 		
 		// Calibration Screen language
-		calibrationText.pixelInset = new Rect(0,0,Screen.width/1,Screen.height/4.183f);
+		calibrationText.pixelInset = new Rect(0,0,Screen.width,Screen.height/4.183f);
 		// Set up Camera settings
 		if (stats.currentCamSettings == 1)
 		{
@@ -191,7 +191,7 @@ public class GUIManager : MonoBehaviour {
 		}
 		
 		// Music
-		musicFileSource = (AudioSource)gameObject.AddComponent<AudioSource>();
+		musicFileSource = gameObject.AddComponent<AudioSource>();
 		// Level 0 opens with the last-level track and then alternates between the two clips in
 		// LateUpdate.
 		if(stats.level == 0)
@@ -550,7 +550,7 @@ public class GUIManager : MonoBehaviour {
 			if ( Moga_Input.GetTouch(0).phase == TouchPhase.Ended)
 			{
 				//Check to see if the player pressed the moga button
-				if ( ((GUIElement) mogaButton).HitTest(Moga_Input.GetTouch(0).position))		
+				if ( mogaButton.HitTest(Moga_Input.GetTouch(0).position))		
 				{
 					// Each toggle is saved immediately. The pointer is shown only while Moga mode
 					// is on.

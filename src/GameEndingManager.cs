@@ -67,8 +67,8 @@ public class GameEndingManager : MonoBehaviour {
 		
 		// Result screens fill the whole screen; buttons are a third of the width, and their height
 		// is derived from width to keep the aspect ratio.
-		missionFailedScreen.pixelInset = new Rect(0, 0,  (int)(Screen.width/1f), (int)(Screen.height/1f));
-		missionAccomplishedScreen.pixelInset = new Rect(0, 0,  (int)(Screen.width/1f), (int)(Screen.height/1f));
+		missionFailedScreen.pixelInset = new Rect(0, 0,  Screen.width, Screen.height);
+		missionAccomplishedScreen.pixelInset = new Rect(0, 0,  Screen.width, Screen.height);
 		mainMenu.pixelInset = new Rect(0, 0,  (int)(Screen.width/3.01f), (Screen.width/6.906f));
 		nextLevel.pixelInset = new Rect(0, 0, (int)(Screen.width/3.01f), (Screen.width/6.906f));
 		retry.pixelInset = new Rect(0, 0, (int)(Screen.width/3.01f), (Screen.width/6.906f));
@@ -115,7 +115,7 @@ public class GameEndingManager : MonoBehaviour {
 			facebookObject.GetComponent<FacebookIntegration>().CallFBInit();
 		}
 		
-		scorePostedMessage.fontSize = Mathf.RoundToInt((float)(Screen.width/48));
+		scorePostedMessage.fontSize = Mathf.RoundToInt(Screen.width/48);
 		
 		
 	}
@@ -169,7 +169,7 @@ public class GameEndingManager : MonoBehaviour {
 		if(count && tempScore<=score){
 			// Lerp by 0.1 moves the shown score a tenth of the remaining gap per frame; within 10
 			// of the score it takes the rest at once, so it ends at the rounded score posted.
-			tempScore=Mathf.RoundToInt(Mathf.Lerp((float)tempScore, score, tempScore < score - 10 ? 0.1f : 1f));
+			tempScore=Mathf.RoundToInt(Mathf.Lerp(tempScore, score, tempScore < score - 10 ? 0.1f : 1f));
 			totalScore.text=""+tempScore;
 		}
 		

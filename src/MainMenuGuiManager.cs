@@ -456,9 +456,9 @@ public class MainMenuGuiManager : MonoBehaviour
 
         addsWillBeRemovedMessage.pixelInset = new Rect(0, 0, (int)(Screen.width / 1.875f), (int)(Screen.height / 6.4f));
 
-        // Full-screen elements use the screen size divided by 1, which is the whole screen.
-        mainMenuBackground.pixelInset = new Rect(0, 0, (int)(Screen.width / 1f), (int)(Screen.height / 1f));
-        graphicsPopup.pixelInset = new Rect(0, 0, (int)(Screen.width / 1f), (int)(Screen.height / 1f));
+        // Full-screen elements take the whole screen.
+        mainMenuBackground.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+        graphicsPopup.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         // All four main buttons share one size: at 1920x1080 that is about 966x275 pixels. The
         // hand-written hit tests below use pixelInset width and height, so a size change here also
         // moves the tappable area.
@@ -466,8 +466,8 @@ public class MainMenuGuiManager : MonoBehaviour
         hangarButton.pixelInset = new Rect(0, 0, Screen.width / 1.9875f, Screen.height / 3.9263f);
         instructionsButton.pixelInset = new Rect(0, 0, Screen.width / 1.9875f, Screen.height / 3.9263f);
         aboutUsButton.pixelInset = new Rect(0, 0, Screen.width / 1.9875f, Screen.height / 3.9263f);
-        instructionsScreen.pixelInset = new Rect(0, 0, (int)(Screen.width / 1f), (int)(Screen.height / 1f));
-        aboutUsScreen.pixelInset = new Rect(0, 0, (int)(Screen.width / 1f), (int)(Screen.height / 1f));
+        instructionsScreen.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
+        aboutUsScreen.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         // Both sides are derived from Screen.width, so the back button keeps its aspect ratio on
         // any screen: at 1920 wide it is 256x110.
         back.pixelInset = new Rect(0, 0, Screen.width / 7.5f, Screen.width / 17.45f);
@@ -528,7 +528,7 @@ public class MainMenuGuiManager : MonoBehaviour
         mogaButton.pixelInset = new Rect(0, 0, Screen.width / 5.853f, Screen.height / 12.549f);
 
         horizontalSliderValue = 90f;
-        loadingScreen.pixelInset = new Rect(0, 0, (int)(Screen.width / 1f), (int)(Screen.height / 1f));
+        loadingScreen.pixelInset = new Rect(0, 0, Screen.width, Screen.height);
         loading.pixelInset = new Rect(0, 0, (int)(Screen.width / 3.6363f), (int)(Screen.height / 12.307f));
         settingsButton.pixelInset = new Rect(0, 0, Screen.width / 3.853f, Screen.height / 7.549f);
 
