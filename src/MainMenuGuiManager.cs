@@ -1467,11 +1467,10 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4 && skinState > 0)
                 {
-                    GUITexture temp = coin_skin;
                     // The coin buttons use GUITexture.HitTest with the current camera instead of
                     // the manual box. The active check matters because HitTest does not check
                     // visibility.
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
+                    if (coin_skin.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
                     {
                         if (coin_skin.gameObject.activeSelf)
                         {
@@ -1795,8 +1794,7 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4)
                 {
-                    GUITexture temp = coin_healthPack;
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
+                    if (coin_healthPack.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
                     {
                         if (coin_healthPack.gameObject.activeSelf)
                         {
@@ -1840,8 +1838,7 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4)
                 {
-                    GUITexture temp = coin_healthBag;
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera) )
+                    if (coin_healthBag.HitTest(Moga_Input.GetTouch(0).position,currentCamera) )
                     {
                         if (coin_healthBag.gameObject.activeSelf)
                         {
@@ -1883,8 +1880,7 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4)
                 {
-                    GUITexture temp = coin_healthCarton;
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
+                    if (coin_healthCarton.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
                     {
                         if (coin_healthCarton.gameObject.activeSelf)
                         {
@@ -1929,8 +1925,7 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4)
                 {
-                    GUITexture temp = coin_Nuke;
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
+                    if (coin_Nuke.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
                     {
                         if (coin_Nuke.gameObject.activeSelf)
                         {
@@ -1973,8 +1968,7 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4)
                 {
-                    GUITexture temp = coin_Missile;
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera) )
+                    if (coin_Missile.HitTest(Moga_Input.GetTouch(0).position,currentCamera) )
                     {
                              if (coin_Missile.gameObject.activeSelf)
                         {
@@ -2027,8 +2021,7 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4)
                 {
-                    GUITexture temp = missilePurchaseButton;
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera) )
+                    if (missilePurchaseButton.HitTest(Moga_Input.GetTouch(0).position,currentCamera) )
                     {
                         purchaseSource.Play();
                         resetUpgradePurchases = true;
@@ -2054,8 +2047,7 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4)
                 {
-                    GUITexture temp = coin_Gun;
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera) )
+                    if (coin_Gun.HitTest(Moga_Input.GetTouch(0).position,currentCamera) )
                     {
                         if (coin_Gun.gameObject.activeSelf)
                         {
@@ -2104,8 +2096,7 @@ public class MainMenuGuiManager : MonoBehaviour
             {
                 if (Moga_Input.GetTouch(0).phase == TouchPhase.Ended && menuState == 4)
                 {
-                    GUITexture temp = gunPurchaseButton;
-                    if (temp.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
+                    if (gunPurchaseButton.HitTest(Moga_Input.GetTouch(0).position,currentCamera))
                     {
                         purchaseSource.Play();
                         resetUpgradePurchases = true;
@@ -2535,7 +2526,6 @@ public class MainMenuGuiManager : MonoBehaviour
                     Ray ray = currentCamera.ScreenPointToRay(Moga_Input.GetTouch(0).position);
 
                     RaycastHit hit;
-                    hit = new RaycastHit();
                     // The assignment is deliberate: moving records whether the press ray hit
                     // anything.
                     if (moving = Physics.Raycast(ray, out hit))
@@ -2554,7 +2544,6 @@ public class MainMenuGuiManager : MonoBehaviour
                         {
                             Ray endRay = currentCamera.ScreenPointToRay(Moga_Input.GetTouch(0).position);
                             RaycastHit endHit;
-                            endHit = new RaycastHit();
                             endRacastCheck = Physics.Raycast(endRay, out endHit);
                             if (endRacastCheck)
                             {
@@ -3027,7 +3016,7 @@ public class MainMenuGuiManager : MonoBehaviour
                     // Clears decreaseId so the first focus move in the hangar does not shrink the
                     // Hangar main button a second time.
                     decreaseId = -1;   
-                    mogaMenuItemId = -1;;
+                    mogaMenuItemId = -1;
                     HangarButtonPressed();
                     mogaMenuState = 2;
 
@@ -3534,7 +3523,7 @@ public class MainMenuGuiManager : MonoBehaviour
     {
         restartSkins();
         skinState = 2;
-        skinsThumbnailBackground.gameObject.SetActive(true); ;
+        skinsThumbnailBackground.gameObject.SetActive(true);
         camo_Desert.gameObject.SetActive(true);
         camo_Forest.gameObject.SetActive(true);
         camo_Sea.gameObject.SetActive(true);
