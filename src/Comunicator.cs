@@ -513,17 +513,17 @@ public class Comunicator : MonoBehaviour
 		// Keys 1 to 3 pick close, far or fps view. The choice is held while the key is down.
 		if(Moga_Input.GetKey("1"))
 		{
-			stats.cameraInUse = 1;
+			stats.cameraInUse = (int)CameraUse.closeCamera;
 			SetCamera();
 		}
 		else if(Moga_Input.GetKey("2"))
 		{
-			stats.cameraInUse = 2;
+			stats.cameraInUse = (int)CameraUse.farCamera;
 			SetCamera();
 		}
 		else if(Moga_Input.GetKey("3"))
 		{
-			stats.cameraInUse = 3;
+			stats.cameraInUse = (int)CameraUse.fpsCamera;
 			SetCamera();
 		}
 		

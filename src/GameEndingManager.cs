@@ -58,7 +58,7 @@ public class GameEndingManager : MonoBehaviour {
 	{
 		stats = GameStatistics.GetInstance("GameEndingManager");
 
-		if(stats.playerLanguage == 1)
+		if(stats.playerLanguage == (int)GameLangauges.RU)
 		{
 			ChangeTexturesToRussian();
 		}
@@ -189,8 +189,8 @@ public class GameEndingManager : MonoBehaviour {
 		//the mission failed screen or mission accomplished screen is not displayed yet
 		if(stats.isMissionStateConfirmed && !isStateConfirmed)
 		{ 
-			// gameState 4 is treated as failure; every other confirmed state counts as success.
-			if(stats.gameState==4)
+			// Only Failed shows the failure screen; every other confirmed state counts as success.
+			if(stats.gameState==(int)GameState.Failed)
 			{
 				isStateConfirmed = true;
 				MissionFailed();
@@ -211,7 +211,7 @@ public class GameEndingManager : MonoBehaviour {
 			}
 		}
 		
-		if(isStateConfirmed && stats.gameState==4)
+		if(isStateConfirmed && stats.gameState==(int)GameState.Failed)
 		{
 			if(Moga_Input.GetKeyUp("r"))
 			{
@@ -245,7 +245,7 @@ public class GameEndingManager : MonoBehaviour {
 		}
 		
 		//Now checking for the MouseClicks on NextLevelButton.
-		if(isStateConfirmed && stats.gameState==3 && stats.level!=10)
+		if(isStateConfirmed && stats.gameState==(int)GameState.Success && stats.level!=10)
 		{
 			if(Moga_Input.GetKeyUp("n"))
 			{
@@ -273,7 +273,7 @@ public class GameEndingManager : MonoBehaviour {
 		}
 		//Now checking for the MouseClicks on PlayAgainButton inshallah.
 		
-		if((isStateConfirmed && stats.gameState==3) || stats.paused)
+		if((isStateConfirmed && stats.gameState==(int)GameState.Success) || stats.paused)
 		{
 			if(Moga_Input.GetKeyUp("p"))
 			{
@@ -597,7 +597,7 @@ public class GameEndingManager : MonoBehaviour {
 	void OnGUI()
 	{
 		// 20 marks the comic as finished: from then on no stick, tap, button or key turns a page.
-		if((stats.gameState)==3 && (stats.level==4 || stats.level==10 ) && sliderValue!=20f)
+		if(stats.gameState==(int)GameState.Success && (stats.level==4 || stats.level==10 ) && sliderValue!=20f)
 		{
 			if(Moga_Input.GetAxis("LookVertical")!=0)
 			{

@@ -170,7 +170,7 @@ public class GameStatistics
 
 			instance.LoadDataFromFileSaveGamePartII();
 			instance.graphicsQuality = SaveGameStatsPartII.graphicsQuality;
-			instance.playerLanguage =0;
+			instance.playerLanguage = (int)GameLangauges.ENG;
 			instance.LoadDataFromFileSaveGamePartIII();
 		}
 
@@ -738,7 +738,7 @@ public class GameStatistics
 		case SystemLanguage.Czech:
 			break;
 		case SystemLanguage.English: //EN
-			playerLanguage = 0;
+			playerLanguage = (int)GameLangauges.ENG;
 			break;
 		case SystemLanguage.Estonian: //ET
 			break;
@@ -779,7 +779,7 @@ public class GameStatistics
 		case SystemLanguage.Romanian:
 			break;
 		case SystemLanguage.Russian: //Russian
-			playerLanguage = 1;
+			playerLanguage = (int)GameLangauges.RU;
 			Debug.Log("Player Language is Russian ");
 			break;
 		case SystemLanguage.SerboCroatian:

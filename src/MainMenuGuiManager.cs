@@ -415,7 +415,7 @@ public class MainMenuGuiManager : MonoBehaviour
        
 
         hangarCam.enabled = false;
-        if (stats.playerLanguage == 1)
+        if (stats.playerLanguage == (int)GameLangauges.RU)
         {
             ChangeTexturesToRussian();
         }
