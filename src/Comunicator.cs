@@ -238,12 +238,12 @@ public class Comunicator : MonoBehaviour
 	void OnEnable()
     {
         Debug.Log("GCM Initializer start()");
-        AndroidJavaClass cls = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject cxt = cls.GetStatic<AndroidJavaObject>("currentActivity");
+        AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+        AndroidJavaObject activity = playerClass.GetStatic<AndroidJavaObject>("currentActivity");
         
-        AndroidJavaClass cls2 = new AndroidJavaClass("com.example.unitynotification.GCMManager");
-        string result = cls2.CallStatic<string>("initGCM", new object[] {
-            cxt
+        AndroidJavaClass gcmManagerClass = new AndroidJavaClass("com.example.unitynotification.GCMManager");
+        string result = gcmManagerClass.CallStatic<string>("initGCM", new object[] {
+            activity
         });
         Debug.Log(result + " - Accomplished");
     }

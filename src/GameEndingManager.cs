@@ -416,7 +416,7 @@ public class GameEndingManager : MonoBehaviour {
 	private void MissionFailed()
 	{
 		stats.mogaPauseMenuItemId=0;
-		stats.pleaseChalaDeMogaGameKhatamHoGai = true;
+		stats.isMogaGameOver = true;
 		missionFailedScreen.gameObject.SetActive(true);
 		mainMenu.gameObject.SetActive(true);
 		retry.gameObject.SetActive(true);
@@ -427,7 +427,7 @@ public class GameEndingManager : MonoBehaviour {
 	private void MissionAccomplished()
 	{
 		stats.mogaPauseMenuItemId=0;
-		stats.pleaseChalaDeMogaGameKhatamHoGai = true;
+		stats.isMogaGameOver = true;
 		missionAccomplishedScreen.gameObject.SetActive(true);
 		mainMenu.gameObject.SetActive(true);
 		playAgain.gameObject.SetActive(true);
@@ -818,9 +818,9 @@ public class GameEndingManager : MonoBehaviour {
 	/// <summary>
 	/// Returns 0 when nothing was fired, so the score formula avoids dividing by zero.
 	/// </summary>
-	private float GetPercentage(float a, float b){
-		if(b!=0){
-			return (a/b)*100;
+	private float GetPercentage(float hit, float fired){
+		if(fired!=0){
+			return (hit/fired)*100;
 		}
 		return 0;
 	}

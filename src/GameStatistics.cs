@@ -80,7 +80,7 @@ public class GameStatistics
 	public bool shakeCamera;
 	public bool isNuked = false;
 	public float calibrationDegree;
-	public bool pleaseChalaDeMogaGameKhatamHoGai;
+	public bool isMogaGameOver;
 	
 
 
@@ -682,9 +682,9 @@ public class GameStatistics
 		return SaveGameStats.isTrailerPlayed;
 	}
 
-	public void setTrailerStatus ( bool temp ) 
+	public void setTrailerStatus ( bool status ) 
 	{
-		SaveGameStats.isTrailerPlayed = temp;
+		SaveGameStats.isTrailerPlayed = status;
 		SaveDataToFile ();
 	}
 	
@@ -696,11 +696,11 @@ public class GameStatistics
 
 	static private SystemLanguage GetApplicationSystemLanguage()
 	{
-		AndroidJavaClass cjc = new AndroidJavaClass("java/util/Locale");
-		AndroidJavaObject localeDefault = cjc.CallStatic<AndroidJavaObject>("getDefault");
-		AndroidJavaObject jo = cjc.GetStatic<AndroidJavaObject>("US"); //Force to get the English display
+		AndroidJavaClass localeClass = new AndroidJavaClass("java/util/Locale");
+		AndroidJavaObject localeDefault = localeClass.CallStatic<AndroidJavaObject>("getDefault");
+		AndroidJavaObject displayLanguage = localeClass.GetStatic<AndroidJavaObject>("US"); //Force to get the English display
 		
-		string language = localeDefault.Call<string>("getDisplayLanguage",jo);
+		string language = localeDefault.Call<string>("getDisplayLanguage",displayLanguage);
 		
 		
 		SystemLanguage sysLanguage;

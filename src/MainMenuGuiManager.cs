@@ -342,7 +342,7 @@ public class MainMenuGuiManager : MonoBehaviour
 
     #endregion
 
-    #region "Mioga data"
+    #region "Moga data"
     /// <summary>
     /// Controller menu state, kept separate from menuState: -1 is the main list, 0 is level choice,
     /// 1 is instructions, 2 is the hangar, 3 is about us or achievements, and -2 is settings.
@@ -2777,12 +2777,12 @@ public class MainMenuGuiManager : MonoBehaviour
     }
 
 
-    void IncreaseSize(GUITexture obj)
+    void IncreaseSize(GUITexture button)
     {
         // Highlight for controller focus: the button gets 20 px wider and its height stays the
         // same. Each call must be paired with one DecreaseSizePixel, or the width drifts by 20 px
         // each time.
-        obj.pixelInset = new Rect(0, 0, obj.pixelInset.width + 20, obj.pixelInset.height);
+        button.pixelInset = new Rect(0, 0, button.pixelInset.width + 20, button.pixelInset.height);
     }
 
     /// <summary>
@@ -2822,9 +2822,9 @@ public class MainMenuGuiManager : MonoBehaviour
                 break;
         }
     }
-    void DecreaseSizePixel(GUITexture obj)
+    void DecreaseSizePixel(GUITexture button)
     {
-        obj.pixelInset = new Rect(0, 0, obj.pixelInset.width - 20, obj.pixelInset.height);
+        button.pixelInset = new Rect(0, 0, button.pixelInset.width - 20, button.pixelInset.height);
     }
 
     void MogaMenus()
