@@ -13,7 +13,6 @@ public static class Moga_Input
 	private static readonly HashSet<string> keysUp = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 	private static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 	public static Vector3 acceleration = new Vector3(0, 0, -1);
-	public static bool controllerRegistered;
 
 	public static int touchCount
 	{
@@ -63,7 +62,6 @@ public static class Moga_Input
 
 	public static void RegisterMogaController ()
 	{
-		controllerRegistered = true;
 	}
 
 	// The host's side: what the coming frame sees.

@@ -102,7 +102,6 @@ namespace UnityEngine
 			}
 			objects.Clear();
 			routines.Clear();
-			Application.loadedLevel = buildIndex;
 			Application.loadedLevelName = scenes[buildIndex].Key;
 			Time.timeSinceLevelLoad = 0;
 			loading = true;
@@ -396,7 +395,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static string loadedLevelName = "";
-		public static int loadedLevel = -1;
 		public static string persistentDataPath = Path.Combine(Directory.GetCurrentDirectory(), "save");
 
 		public static RuntimePlatform platform
